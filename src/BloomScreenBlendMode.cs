@@ -1,0 +1,12 @@
+using System;
+
+
+
+using UnityEngine;
+
+[System.Serializable]
+public enum BloomScreenBlendMode
+{
+	Screen = 0,
+	Add = 1,
+}

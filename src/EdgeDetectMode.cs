@@ -1,0 +1,15 @@
+using System;
+
+
+
+using UnityEngine;
+
+[System.Serializable]
+public enum EdgeDetectMode
+{
+	TriangleDepthNormals = 0,
+	RobertsCrossDepthNormals = 1,
+	SobelDepth = 2,
+	SobelDepthThin = 3,
+	TriangleLuminance = 4,
+}
