@@ -226,9 +226,9 @@ public class tutorial : MonoBehaviour
 					{
 						secvensity = (float)1;
 					}
-					// CeilToInt absorbs float drift, so a value such as 0.30000001 still shows 3
-					// rather than 2.
-					sec_num.text = Mathf.CeilToInt(secvensity * (float)10).ToString();
+					// RoundToInt absorbs float drift either way, so 0.70000005 shows 7 and
+					// 0.29999998 shows 3.
+					sec_num.text = Mathf.RoundToInt(secvensity * (float)10).ToString();
 					// Saved under "sec" and pushed to the player at once, so the change applies
 					// without a restart.
 					PlayerPrefs.SetFloat("sec", secvensity);
@@ -242,7 +242,7 @@ public class tutorial : MonoBehaviour
 						secvensity = (float)0.1;
 					}
 					print(secvensity);
-					sec_num.text = Mathf.CeilToInt(secvensity * (float)10).ToString();
+					sec_num.text = Mathf.RoundToInt(secvensity * (float)10).ToString();
 					PlayerPrefs.SetFloat("sec", secvensity);
 					player.SendMessage("newsec", secvensity, SendMessageOptions.DontRequireReceiver);
 				}

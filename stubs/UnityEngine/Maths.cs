@@ -239,9 +239,9 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static int CeilToInt(float f)
+		public static int RoundToInt(float f)
 		{
-			return (int)Math.Ceiling(f);
+			return (int)Math.Round(f);
 		}
 	}
 
