@@ -176,6 +176,8 @@ public static class Program
 	public static void Main()
 	{
 		Build();
+		// The level loads: its scripts wake before the first command.
+		Engine.Frame(0);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
