@@ -10,17 +10,61 @@ namespace Tests
 	public class Inbox : MonoBehaviour
 	{
 		public List<string> got = new List<string>();
-		void Pause(object value) { got.Add("Pause " + value); }
-		void Play(object value) { got.Add("Play " + value); }
-		void newsec(object value) { got.Add("newsec " + value); }
-		void tupecontrol(object value) { got.Add("tupecontrol " + value); }
-		void ready() { got.Add("ready"); }
-		void Init() { got.Add("Init"); }
-		void AddDemage(object value) { got.Add("AddDemage " + value); }
-		void ElectroShook(object value) { got.Add("ElectroShook " + value); }
-		void StartFire(object value) { got.Add("StartFire " + value); }
-		void StartPlazma(object value) { got.Add("StartPlazma " + value); }
-		void AutoReload(object value) { got.Add("AutoReload " + value); }
+
+		void Pause(object value)
+		{
+			got.Add("Pause " + value);
+		}
+
+		void Play(object value)
+		{
+			got.Add("Play " + value);
+		}
+
+		void newsec(object value)
+		{
+			got.Add("newsec " + value);
+		}
+
+		void tupecontrol(object value)
+		{
+			got.Add("tupecontrol " + value);
+		}
+
+		void ready()
+		{
+			got.Add("ready");
+		}
+
+		void Init()
+		{
+			got.Add("Init");
+		}
+
+		void AddDemage(object value)
+		{
+			got.Add("AddDemage " + value);
+		}
+
+		void ElectroShook(object value)
+		{
+			got.Add("ElectroShook " + value);
+		}
+
+		void StartFire(object value)
+		{
+			got.Add("StartFire " + value);
+		}
+
+		void StartPlazma(object value)
+		{
+			got.Add("StartPlazma " + value);
+		}
+
+		void AutoReload(object value)
+		{
+			got.Add("AutoReload " + value);
+		}
 	}
 
 	/// <summary>

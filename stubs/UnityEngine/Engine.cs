@@ -52,7 +52,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			var behaviours = scene.SelectMany(found => found.Below()).Distinct().ToList();
+			var behaviours = scene.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<MonoBehaviour>()).ToList();
 			foreach (var behaviour in behaviours.Where(behaviour => !behaviour.awoken))
 			{
 				behaviour.awoken = true;
