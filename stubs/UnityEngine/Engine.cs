@@ -52,7 +52,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			var behaviours = scene.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<MonoBehaviour>()).ToList();
+			var behaviours = Active<MonoBehaviour>();
 			foreach (var behaviour in behaviours.Where(behaviour => !behaviour.awoken))
 			{
 				behaviour.awoken = true;
@@ -79,6 +79,14 @@ namespace UnityEngine
 				}
 			}
 			Input.touches = new Touch[0];
+		}
+
+		/// <summary>
+		/// The components of that type on active objects.
+		/// </summary>
+		internal static List<T> Active<T>()
+		{
+			return scene.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<T>()).ToList();
 		}
 
 		/// <summary>

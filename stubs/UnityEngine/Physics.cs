@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine, which is not to be had: sphere colliders, rays and trigger
 // contacts, kept plain. Only what the scripts, example/ and tests call.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -28,11 +27,6 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static List<SphereCollider> Colliders()
-		{
-			return Engine.scene.Where(found => found.activeInHierarchy).SelectMany(found => found.components.OfType<SphereCollider>()).ToList();
-		}
-
 		/// <summary>
 		/// The nearest solid collider that the ray enters; on a miss hitInfo is left empty.
 		/// </summary>
@@ -41,7 +35,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			var ray = direction.normalized;
 			var nearest = float.MaxValue;
-			foreach (var sphere in Colliders().Where(sphere => !sphere.isTrigger))
+			foreach (var sphere in Engine.Active<SphereCollider>().Where(sphere => !sphere.isTrigger))
 			{
 				var toCentre = sphere.transform.position - origin;
 				var along = Vector3.Dot(toCentre, ray);
@@ -63,7 +57,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static void Stay()
 		{
-			var colliders = Colliders();
+			var colliders = Engine.Active<SphereCollider>();
 			foreach (var trigger in colliders.Where(trigger => trigger.isTrigger))
 			{
 				foreach (var other in colliders)
