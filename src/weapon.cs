@@ -249,7 +249,10 @@ public class weapon : MonoBehaviour
 				fire_particles.light.enabled = true;
 			}
 			fire_particles.Emit();
-			bullets--;
+			if (this.bullets > (int)0 && !this.infbullets)
+			{
+				bullets--;
+			}
 		}
 		audio.PlayOneShot(start_sound);
 		yield return new WaitForSeconds(start_sound.length);
