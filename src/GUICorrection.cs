@@ -9,8 +9,8 @@ public class GUICorrection : MonoBehaviour
 {
 	public GUICorrection()
 	{
-		this.xs = (float)10.5;
-		this.ys = (float)10.5;
+		this.xs = 10.5f;
+		this.ys = 10.5f;
 	}
 	public float xs;
 	public float ys;
@@ -21,8 +21,8 @@ public class GUICorrection : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
-		var width = Screen.width * this.xs / (float)100;
-		var height = Screen.height * this.ys / (float)100;
-		guiTexture.pixelInset = new Rect(-width / (float)2, -height / (float)2, width, height);
+		var width = Screen.width * this.xs / 100;
+		var height = Screen.height * this.ys / 100;
+		guiTexture.pixelInset = new Rect(-width / 2, -height / 2, width, height);
 	}
 }

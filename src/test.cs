@@ -9,7 +9,7 @@ public class test : MonoBehaviour
 {
 	public test()
 	{
-		smoothTime = (float)0.3;
+		smoothTime = 0.3f;
 		velocity = Vector3.zero;
 	}
 	public Transform target;
@@ -24,7 +24,7 @@ public class test : MonoBehaviour
 	{
 		// TransformPoint also applies the target's rotation and scale, so the offset turns with
 		// the target.
-		var tp = target.TransformPoint(new Vector3(0, (int)5, (int) - 10));
+		var tp = target.TransformPoint(new Vector3(0, 5, -10));
 		transform.position = Vector3.SmoothDamp(transform.position, tp, ref velocity, smoothTime);
 	}
 }

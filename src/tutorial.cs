@@ -52,8 +52,8 @@ public class tutorial : MonoBehaviour
 		continue_button.gameObject.SetActive(false);
 		// Stopping the pulse leaves the scale mid-grow, so it is reset to the resting 10.5 below.
 		StopCoroutine("Size");
-		((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).xs = (float)10.5;
-		((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).ys = (float)10.5;
+		((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).xs = 10.5f;
+		((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).ys = 10.5f;
 	}
 
 	/// <summary>
@@ -64,7 +64,7 @@ public class tutorial : MonoBehaviour
 		yield return new WaitForSeconds(3);
 		help_gui.gameObject.SetActive(true);
 		continue_button.gameObject.SetActive(true);
-		help_num = (int)1;
+		help_num = 1;
 	}
 
 	/// <summary>
@@ -83,7 +83,7 @@ public class tutorial : MonoBehaviour
 			enemies[i].SendMessage("Pause", SendMessageOptions.DontRequireReceiver);
 		}
 		// The instantiater receives an int argument, while enemies and the player get none.
-		instantiater.SendMessage("Pause", (int)0, SendMessageOptions.DontRequireReceiver);
+		instantiater.SendMessage("Pause", 0, SendMessageOptions.DontRequireReceiver);
 		player.SendMessage("Pause", SendMessageOptions.DontRequireReceiver);
 	}
 
@@ -101,7 +101,7 @@ public class tutorial : MonoBehaviour
 			print(enemies[i].name);
 			enemies[i].SendMessage("Play", SendMessageOptions.DontRequireReceiver);
 		}
-		instantiater.SendMessage("Play", (int)0, SendMessageOptions.DontRequireReceiver);
+		instantiater.SendMessage("Play", 0, SendMessageOptions.DontRequireReceiver);
 		player.SendMessage("Play", SendMessageOptions.DontRequireReceiver);
 	}
 	public Texture[] tutor_textures;
@@ -116,7 +116,7 @@ public class tutorial : MonoBehaviour
 	GUITexture min_sec_button;
 	GUITexture max_sec_button;
 	GUIText sec_num;
-	float secvensity = (float)0.5;
+	float secvensity = 0.5f;
 	Transform autoshot_root;
 	GUITexture tupe_control_ray;
 	public Texture tupe_control_ray_on;
@@ -136,15 +136,15 @@ public class tutorial : MonoBehaviour
 	{
 		instantiater = GameObject.FindGameObjectWithTag("instantiater");
 		player = GameObject.FindGameObjectWithTag("Player");
-		continue_button = ((GUITexture)this.transform.Find("continue").guiTexture);
-		help_gui = ((GUITexture)this.transform.Find("help").guiTexture);
-		pause_window = ((Transform)this.transform.Find("sensitivity"));
-		min_sec_button = ((GUITexture)pause_window.Find("min").guiTexture);
-		max_sec_button = ((GUITexture)pause_window.Find("max").guiTexture);
-		sec_num = ((GUIText)pause_window.Find("secvensety").guiText);
-		autoshot_root = ((Transform)transform.Find("autoshot"));
-		tupe_control_ray = ((GUITexture)autoshot_root.Find("auto_shot").guiTexture);
-		tupe_control_button = ((GUITexture)autoshot_root.Find("manual_shot").guiTexture);
+		continue_button = this.transform.Find("continue").guiTexture;
+		help_gui = this.transform.Find("help").guiTexture;
+		pause_window = this.transform.Find("sensitivity");
+		min_sec_button = pause_window.Find("min").guiTexture;
+		max_sec_button = pause_window.Find("max").guiTexture;
+		sec_num = pause_window.Find("secvensety").guiText;
+		autoshot_root = transform.Find("autoshot");
+		tupe_control_ray = autoshot_root.Find("auto_shot").guiTexture;
+		tupe_control_button = autoshot_root.Find("manual_shot").guiTexture;
 		StartCoroutine("GO");
 	}
 
@@ -155,7 +155,7 @@ public class tutorial : MonoBehaviour
 	public void Update()
 	{
 		// Step 1 leaves the GUI objects alone because GO has already activated them.
-		if (help_num == (int)1 && !help_enabe)
+		if (help_num == 1 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = true;
@@ -163,7 +163,7 @@ public class tutorial : MonoBehaviour
 			Set_Pause();
 			help_gui.texture = tutor_textures[0];
 		}
-		if (help_num == (int)2 && !help_enabe)
+		if (help_num == 2 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = true;
@@ -175,7 +175,7 @@ public class tutorial : MonoBehaviour
 		}
 		// Step 3 needs no tap: it finishes when the player turns to within 10 degrees of yaw 0,
 		// e.g. 355 or 5.
-		if (help_num == (int)3)
+		if (help_num == 3)
 		{
 			if (!help_enabe)
 			{
@@ -194,12 +194,12 @@ public class tutorial : MonoBehaviour
 				help_gui.gameObject.SetActive(false);
 				continue_button.gameObject.SetActive(false);
 				StopCoroutine("Size");
-				((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).xs = (float)10.5;
-				((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).ys = (float)10.5;
+				((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).xs = 10.5f;
+				((GUICorrection)help_gui.gameObject.GetComponent(typeof(GUICorrection))).ys = 10.5f;
 			}
 		}
 		// Step 4 keeps the sensitivity buttons live every frame until continue is tapped.
-		if (help_num == (int)4)
+		if (help_num == 4)
 		{
 			if (!help_enabe)
 			{
@@ -212,43 +212,43 @@ public class tutorial : MonoBehaviour
 				Set_Pause();
 				help_gui.texture = tutor_textures[3];
 			}
-			var i = (int)0;
+			var i = 0;
 			Touch[] touches = Input.touches;
 			for (int count = touches.Length; i < count; i++)
 			{
-				if (((GUIElement)max_sec_button).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+				if (max_sec_button.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 				{
 					// Sensitivity moves in 0.1 steps, clamped to 0.1..1; the label shows it times
 					// ten, e.g. 0.5 shows 5.
-					secvensity += (float)0.1;
+					secvensity += 0.1f;
 					print(secvensity);
-					if (secvensity > (int)1)
+					if (secvensity > 1)
 					{
-						secvensity = (float)1;
+						secvensity = 1;
 					}
 					// RoundToInt absorbs float drift either way, so 0.70000005 shows 7 and
 					// 0.29999998 shows 3.
-					sec_num.text = Mathf.RoundToInt(secvensity * (float)10).ToString();
+					sec_num.text = Mathf.RoundToInt(secvensity * 10).ToString();
 					// Saved under "sec" and pushed to the player at once, so the change applies
 					// without a restart.
 					PlayerPrefs.SetFloat("sec", secvensity);
 					player.SendMessage("newsec", secvensity, SendMessageOptions.DontRequireReceiver);
 				}
-				if (((GUIElement)min_sec_button).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+				if (min_sec_button.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 				{
-					secvensity -= (float)0.1;
-					if (secvensity < (float)0.1)
+					secvensity -= 0.1f;
+					if (secvensity < 0.1f)
 					{
-						secvensity = (float)0.1;
+						secvensity = 0.1f;
 					}
 					print(secvensity);
-					sec_num.text = Mathf.RoundToInt(secvensity * (float)10).ToString();
+					sec_num.text = Mathf.RoundToInt(secvensity * 10).ToString();
 					PlayerPrefs.SetFloat("sec", secvensity);
 					player.SendMessage("newsec", secvensity, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
-		if (help_num == (int)5 && !help_enabe)
+		if (help_num == 5 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = true;
@@ -260,7 +260,7 @@ public class tutorial : MonoBehaviour
 		}
 		// Steps 6, 9, 12 and 14 set need_touch false, so the continue button is ignored; they end
 		// only through ready().
-		if (help_num == (int)6 && !help_enabe)
+		if (help_num == 6 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = false;
@@ -270,11 +270,11 @@ public class tutorial : MonoBehaviour
 			help_gui.texture = tutor_textures[5];
 		}
 		// Step 7 has no setup, so help_enabe from step 6 stays true until ready() clears it.
-		if (help_num == (int)7)
+		if (help_num == 7)
 		{
 			need_touch = false;
 		}
-		if (help_num == (int)8 && !help_enabe)
+		if (help_num == 8 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = true;
@@ -287,7 +287,7 @@ public class tutorial : MonoBehaviour
 			help_gui.texture = tutor_textures[6];
 			arrow2.gameObject.SetActive(true);
 		}
-		if (help_num == (int)9 && !help_enabe)
+		if (help_num == 9 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = false;
@@ -296,7 +296,7 @@ public class tutorial : MonoBehaviour
 			help_gui.texture = tutor_textures[7];
 			StartCoroutine("Size");
 		}
-		if (help_num == (int)10 && !help_enabe)
+		if (help_num == 10 && !help_enabe)
 		{
 			audio.Play();
 			Set_Pause();
@@ -306,7 +306,7 @@ public class tutorial : MonoBehaviour
 			continue_button.gameObject.SetActive(true);
 			help_gui.texture = tutor_textures[8];
 		}
-		if (help_num == (int)11 && !help_enabe)
+		if (help_num == 11 && !help_enabe)
 		{
 			audio.Play();
 			Set_Pause();
@@ -316,7 +316,7 @@ public class tutorial : MonoBehaviour
 			continue_button.gameObject.SetActive(true);
 			help_gui.texture = tutor_textures[9];
 		}
-		if (help_num == (int)12 && !help_enabe)
+		if (help_num == 12 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = false;
@@ -327,7 +327,7 @@ public class tutorial : MonoBehaviour
 		}
 		// Step 13 lets the player pick auto or manual firing; the choice is saved under
 		// "tupe_control" and sent to the player.
-		if (help_num == (int)13)
+		if (help_num == 13)
 		{
 			if (!help_enabe)
 			{
@@ -340,18 +340,18 @@ public class tutorial : MonoBehaviour
 				continue_button.gameObject.SetActive(true);
 				help_gui.texture = tutor_textures[11];
 			}
-			var i = (int)0;
+			var i = 0;
 			Touch[] touches = Input.touches;
 			for (int count = touches.Length; i < count; i++)
 			{
-				if (((GUIElement)tupe_control_ray).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+				if (tupe_control_ray.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 				{
 					tupe_control_ray.texture = tupe_control_ray_on;
 					tupe_control_button.texture = tupe_control_button_off;
 					PlayerPrefs.SetString("tupe_control", "auto");
 					player.SendMessage("tupecontrol", "auto", SendMessageOptions.DontRequireReceiver);
 				}
-				if (((GUIElement)tupe_control_button).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+				if (tupe_control_button.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 				{
 					tupe_control_ray.texture = tupe_control_ray_off;
 					tupe_control_button.texture = tupe_control_button_on;
@@ -360,7 +360,7 @@ public class tutorial : MonoBehaviour
 				}
 			}
 		}
-		if (help_num == (int)14 && !help_enabe)
+		if (help_num == 14 && !help_enabe)
 		{
 			audio.Play();
 			need_touch = false;
@@ -369,7 +369,7 @@ public class tutorial : MonoBehaviour
 			help_gui.texture = tutor_textures[12];
 			StartCoroutine("Size");
 		}
-		if (help_num == (int)15 && !help_enabe)
+		if (help_num == 15 && !help_enabe)
 		{
 			audio.Play();
 			Set_Pause();
@@ -383,11 +383,11 @@ public class tutorial : MonoBehaviour
 		// every optional panel, whichever step showed it.
 		if (help_enabe && need_touch)
 		{
-			var i = (int)0;
+			var i = 0;
 			Touch[] touches = Input.touches;
 			for (int count = touches.Length; i < count; i++)
 			{
-				if (((GUIElement)continue_button).HitTest((Vector3)touches[i].position) && touches[i].phase == TouchPhase.Began)
+				if (continue_button.HitTest(touches[i].position) && touches[i].phase == TouchPhase.Began)
 				{
 					Set_Play();
 					help_enabe = false;
@@ -396,7 +396,7 @@ public class tutorial : MonoBehaviour
 					continue_button.gameObject.SetActive(false);
 					pause_window.gameObject.SetActive(false);
 					autoshot_root.gameObject.SetActive(false);
-					if (help_num == (int)13)
+					if (help_num == 13)
 					{
 						print("ARROW@@@@@@@@@@@@@22222");
 					}

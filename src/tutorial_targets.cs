@@ -29,19 +29,19 @@ public class tutorial_targets : MonoBehaviour
 	public void down()
 	{
 		targets_num--;
-		if (targets_num == (int)7)
+		if (targets_num == 7)
 		{
 			this.tutorial.SendMessage("ready", SendMessageOptions.DontRequireReceiver);
 		}
-		if (targets_num == (int)5)
+		if (targets_num == 5)
 		{
 			this.tutorial.SendMessage("ready", SendMessageOptions.DontRequireReceiver);
 		}
-		if (targets_num == (int)2)
+		if (targets_num == 2)
 		{
 			this.tutorial.SendMessage("ready", SendMessageOptions.DontRequireReceiver);
 		}
-		if (targets_num == (int)0)
+		if (targets_num == 0)
 		{
 			this.tutorial.SendMessage("ready", SendMessageOptions.DontRequireReceiver);
 		}

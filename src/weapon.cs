@@ -17,12 +17,12 @@ public class weapon : MonoBehaviour
 	public weapon()
 	{
 		this.weapon_class = "handgun";
-		this.speed_fire = (float)0.1;
+		this.speed_fire = 0.1f;
 		this.can_shoot = true;
-		this.fire_demage = (int)1;
-		this.angle = (float)0.05;
-		this.bullets = (int)30;
-		this.rays = (int)1;
+		this.fire_demage = 1;
+		this.angle = 0.05f;
+		this.bullets = 30;
+		this.rays = 1;
 		this.need_muzle = true;
 		this.autoreload = true;
 		this.reload = true;
@@ -36,7 +36,7 @@ public class weapon : MonoBehaviour
 		this.aim_hit = GameObject.FindGameObjectWithTag("croos_hit").guiTexture;
 		// The bullet count set in the Inspector becomes the full magazine Reload restores.
 		this.bullets_norm = this.bullets;
-		shoot_point = (Transform)this.transform.Find("fire_privot");
+		shoot_point = this.transform.Find("fire_privot");
 		this.cam = GameObject.FindGameObjectWithTag("MainCamera");
 		this.buulets_num.text = this.bullets.ToString();
 		if (this.animated)
@@ -49,7 +49,7 @@ public class weapon : MonoBehaviour
 		}
 		if (electrogun)
 		{
-			electro_lighting = ((GameObject)((LineRenderer)this.transform.root.gameObject.GetComponentInChildren(typeof(LineRenderer))).gameObject);
+			electro_lighting = this.transform.root.gameObject.GetComponentInChildren(typeof(LineRenderer)).gameObject;
 			electro_lighting.SetActive(false);
 		}
 	}
@@ -90,7 +90,7 @@ public class weapon : MonoBehaviour
 	public void MaxPower()
 	{
 		print("PERK MAxpower");
-		this.fire_demage = (int)10000;
+		this.fire_demage = 10000;
 	}
 
 	public void InfinityBullets()
@@ -114,7 +114,7 @@ public class weapon : MonoBehaviour
 		if (this.can_shoot)
 		{
 			this.can_shoot = false;
-			if (this.bullets > (int)0 && this.reload)
+			if (this.bullets > 0 && this.reload)
 			{
 				if (!this.spec_sound)
 				{
@@ -144,43 +144,43 @@ public class weapon : MonoBehaviour
 					{
 						// Each ray gets a random offset of up to angle/2 per axis, e.g. angle 0.05
 						// gives ±0.025 around the camera's forward direction.
-						vec_trail = new Vector3(UnityEngine.Random.Range(-angle / (float)2, angle / (float)2), UnityEngine.Random.Range(-angle / (float)2, angle / (float)2), UnityEngine.Random.Range(-angle / (float)2, angle / (float)2));
+						vec_trail = new Vector3(UnityEngine.Random.Range(-angle / 2, angle / 2), UnityEngine.Random.Range(-angle / 2, angle / 2), UnityEngine.Random.Range(-angle / 2, angle / 2));
 						Physics.Raycast(cam.transform.position, cam.transform.forward + vec_trail, out hit);
-						Debug.DrawRay(cam.transform.position, cam.transform.forward * (int)100, Color.green);
+						Debug.DrawRay(cam.transform.position, cam.transform.forward * 100, Color.green);
 						if (this.need_muzle)
 						{
-							Instantiate(this.muzzleflash, this.shoot_point.position, this.shoot_point.rotation * Quaternion.Euler(0, 0, UnityEngine.Random.Range(0, (int)360)));
+							Instantiate(this.muzzleflash, this.shoot_point.position, this.shoot_point.rotation * Quaternion.Euler(0, 0, UnityEngine.Random.Range(0, 360)));
 						}
 						// hit is a field, so a ray that hits nothing is recognised by a null
 						// collider.
-						if ((Collider)hit.collider != (UnityEngine.Object)null)
+						if (hit.collider != null)
 						{
-							if (((GameObject)((Component)hit.collider).gameObject).tag == "enemy")
+							if (hit.collider.gameObject.tag == "enemy")
 							{
 								if (electrogun)
 								{
-									((GameObject)((Component)hit.collider).gameObject).SendMessage("ElectroShook", this.fire_demage, SendMessageOptions.DontRequireReceiver);
-									print(((GameObject)((Component)hit.collider).gameObject).name);
+									hit.collider.gameObject.SendMessage("ElectroShook", this.fire_demage, SendMessageOptions.DontRequireReceiver);
+									print(hit.collider.gameObject.name);
 								}
 								else if (firegun)
 								{
-									((GameObject)((Component)hit.collider).gameObject).SendMessage("StartFire", SendMessageOptions.DontRequireReceiver);
+									hit.collider.gameObject.SendMessage("StartFire", SendMessageOptions.DontRequireReceiver);
 								}
 								else
 								{
-									((GameObject)((Component)hit.collider).gameObject).SendMessage("AddDemage", this.fire_demage, SendMessageOptions.DontRequireReceiver);
+									hit.collider.gameObject.SendMessage("AddDemage", this.fire_demage, SendMessageOptions.DontRequireReceiver);
 								}
 								var hitColor = aim_hit.color;
-								hitColor.a = (float)1;
+								hitColor.a = 1;
 								aim_hit.color = hitColor;
 								Instantiate(blood_eff, hit.point, Quaternion.FromToRotation(-Vector3.forward, hit.normal));
 							}
 							// Non-enemy hits still get AddDemage and an impact effect lifted a
 							// fifth of the normal off the surface.
-							if (((GameObject)((Component)hit.collider).gameObject).tag != "enemy")
+							if (hit.collider.gameObject.tag != "enemy")
 							{
-								((GameObject)((Component)hit.collider).gameObject).SendMessage("AddDemage", this.fire_demage, SendMessageOptions.DontRequireReceiver);
-								Instantiate(this.shkvark_eff, hit.point + hit.normal / (int)5, Quaternion.FromToRotation(-Vector3.forward, hit.normal));
+								hit.collider.gameObject.SendMessage("AddDemage", this.fire_demage, SendMessageOptions.DontRequireReceiver);
+								Instantiate(this.shkvark_eff, hit.point + hit.normal / 5, Quaternion.FromToRotation(-Vector3.forward, hit.normal));
 							}
 						}
 						j++;
@@ -193,7 +193,7 @@ public class weapon : MonoBehaviour
 			this.can_shoot = true;
 			// autoreload goes false so AutoReload is sent once per empty magazine; Reload sets it
 			// true again.
-			if (this.bullets == (int)0 && this.autoreload)
+			if (this.bullets == 0 && this.autoreload)
 			{
 				print("autoreload");
 				autoreload = false;
@@ -217,15 +217,15 @@ public class weapon : MonoBehaviour
 	/// </summary>
 	public void OnTriggerStay(Collider other)
 	{
-		if (this.firegun && this.fire_particles.particleCount > (int)0)
+		if (this.firegun && this.fire_particles.particleCount > 0)
 		{
 			if (!this.plazma)
 			{
-				((GameObject)((Component)other).gameObject).SendMessage("StartFire", this.fire_demage, SendMessageOptions.DontRequireReceiver);
+				other.gameObject.SendMessage("StartFire", this.fire_demage, SendMessageOptions.DontRequireReceiver);
 			}
 			else
 			{
-				((GameObject)((Component)other).gameObject).SendMessage("StartPlazma", this.fire_demage, SendMessageOptions.DontRequireReceiver);
+				other.gameObject.SendMessage("StartPlazma", this.fire_demage, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}
@@ -249,7 +249,7 @@ public class weapon : MonoBehaviour
 				fire_particles.light.enabled = true;
 			}
 			fire_particles.Emit();
-			if (this.bullets > (int)0 && !this.infbullets)
+			if (this.bullets > 0 && !this.infbullets)
 			{
 				bullets--;
 			}
