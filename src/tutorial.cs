@@ -27,7 +27,7 @@ public class tutorial : MonoBehaviour
 				// it.
 				yield return new WaitForSeconds(0.01f);
 				j++;
-			};
+			}
 			var i = 0;
 			while (i < 20)
 			{

@@ -184,7 +184,7 @@ public class weapon : MonoBehaviour
 							}
 						}
 						j++;
-					};
+					}
 				}
 			}
 			// The wait runs even when no bullet was fired, so an empty or reloading weapon still
