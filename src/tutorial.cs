@@ -73,10 +73,8 @@ public class tutorial : MonoBehaviour
 	/// </summary>
 	public void Set_Pause()
 	{
-		GameObject[] ss = new GameObject [0] ;
-		ss = GameObject.FindGameObjectsWithTag("enemy_man");
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy_man");
 		int i = 0;
-		GameObject[] enemies = ss;
 		for (int count = enemies.Length; i < count; i++)
 		{
 			print(enemies[i].name);
@@ -92,10 +90,8 @@ public class tutorial : MonoBehaviour
 	/// </summary>
 	public void Set_Play()
 	{
-		GameObject[] ss = new GameObject [0] ;
-		ss = GameObject.FindGameObjectsWithTag("enemy_man");
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy_man");
 		int i = 0;
-		GameObject[] enemies = ss;
 		for (int count = enemies.Length; i < count; i++)
 		{
 			print(enemies[i].name);
